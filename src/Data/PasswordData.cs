@@ -1,5 +1,5 @@
 using BiosSettings.Resources;
-using IXVEVO.Mobile.Shared;
+using HP.Mobile.Shared;
 using System;
 using System.Security;
 using System.Windows;
