@@ -108,7 +108,7 @@ namespace BiosSettings.Data
         }
 
         /// <summary>
-        /// The UEFI boot order; LoadSettings and RestoreData give the firmware's names, which
+        /// The UEFI boot order; LoadSettings, RestoreData and ChangeOrderList give the firmware's names, which
         /// MainWindow replaces with the display names.
         /// </summary>
         public List<string> BootDevicesList
