@@ -12,7 +12,7 @@ namespace BiosSettings
 		{
 			bool result = true;
 
-			if (targetType == typeof(System.Nullable<bool>))
+			if (value is bool)
 			{
 				result = (bool) value;
 			}
@@ -25,7 +25,7 @@ namespace BiosSettings
 		{
 			bool result = true;
 
-			if (targetType == typeof(System.Nullable<bool>))
+			if (value is bool)
 			{
 				result = (bool)value;
 			}

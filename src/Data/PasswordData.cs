@@ -190,13 +190,13 @@ namespace BiosSettings.Data
                     {
                         PolicyTitleVisible = System.Windows.Visibility.Visible;
                     }
-                    _minimumLength = Convert.ToInt32(strValue);
+                    MinimumLength = Convert.ToInt32(strValue);
 
                     strValue = _dasl.GetStringValueFromXMLFile("At least one symbol required", doc);
-                    _atLeastOneSymbol = _dasl.ConvertYesNoToVisibility(strValue);
+                    AtLeastOneSymbol = _dasl.ConvertYesNoToVisibility(strValue);
 
                     strValue = _dasl.GetStringValueFromXMLFile("At least one number required", doc);
-                    _atLeastOneNumber = _dasl.ConvertYesNoToVisibility(strValue);
+                    AtLeastOneNumber = _dasl.ConvertYesNoToVisibility(strValue);
 
                     if (AtLeastOneNumber == Visibility.Visible && AtLeastOneSymbol == Visibility.Visible)
                     {
@@ -207,10 +207,10 @@ namespace BiosSettings.Data
                     }
 
                     strValue = _dasl.GetStringValueFromXMLFile("At least one upper case character required", doc);
-                    _atLeastOneUpperCase = _dasl.ConvertYesNoToVisibility(strValue);
+                    AtLeastOneUpperCase = _dasl.ConvertYesNoToVisibility(strValue);
 
                     strValue = _dasl.GetStringValueFromXMLFile("At least one lower case character required", doc);
-                    _atLeastOneLowerCase = _dasl.ConvertYesNoToVisibility(strValue);
+                    AtLeastOneLowerCase = _dasl.ConvertYesNoToVisibility(strValue);
 
                     if (AtLeastOneLowerCase == Visibility.Visible && AtLeastOneUpperCase == Visibility.Visible)
                     {
@@ -221,7 +221,7 @@ namespace BiosSettings.Data
                     }
 
                     strValue = _dasl.GetStringValueFromXMLFile("Are spaces allowed in password", doc);
-                    _spacesAllowed = _dasl.ConvertYesNoToVisibility(strValue);
+                    SpacesAllowed = _dasl.ConvertYesNoToVisibility(strValue);
                     if (SpacesAllowed == Visibility.Visible)
                     {
                         PolicyTitleVisible = System.Windows.Visibility.Visible;
@@ -323,7 +323,7 @@ namespace BiosSettings.Data
 
         public int RefreshIsAdminPasswordProperty()
         {
-            bool isSet = false;
+            bool isSet = IsAdminPasswordSet;
             int status = _dasl.GetIsSetAdminPassword(ref isSet);
 
             if (status != 0)
