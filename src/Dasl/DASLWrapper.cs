@@ -250,26 +250,26 @@ namespace BiosSettings.Dasl
                     // Each catch stores the exception's HResult as the return code; the three
                     // branches differ only in the log text.
                     error.LastErrorCode = e.HResult;
-                    error.LastErrorMsg = error.GetLastErrorfMsg();
+                    error.LastErrorMsg = error.GetLastErrorMsg();
                     Global.log.Error("COMException occurred: Error Code: {0}, Message: {1}", e.HResult.ToString("X"), e.Message);
                 }
                 catch (SEHException e)
                 {
                     error.LastErrorCode = e.HResult;
-                    error.LastErrorMsg = error.GetLastErrorfMsg();
+                    error.LastErrorMsg = error.GetLastErrorMsg();
                     Global.log.Error("SEHException occurred: Error Code: {0}, Message: {1}", e.HResult.ToString("X"), e.Message);
                 }
                 catch (Exception e)
                 {
                     error.LastErrorCode = e.HResult;
-                    error.LastErrorMsg = error.GetLastErrorfMsg();
+                    error.LastErrorMsg = error.GetLastErrorMsg();
                     Global.log.Error("Exception occurred: Error Code: {0}, Message: {1}", e.HResult.ToString("X"), e.Message);
                 }
             }
             else
             {
                 error.LastErrorCode = 4;
-                error.LastErrorMsg = error.GetLastErrorfMsg();
+                error.LastErrorMsg = error.GetLastErrorMsg();
                 Global.log.Error("invalid input");
             }
 
@@ -289,7 +289,7 @@ namespace BiosSettings.Dasl
             {
                 Global.log.Error("invalid input, command = {0}", command);
                 error.LastErrorCode = 4;
-                error.LastErrorMsg = error.GetLastErrorfMsg();
+                error.LastErrorMsg = error.GetLastErrorMsg();
             }
             else
             {
@@ -316,26 +316,26 @@ namespace BiosSettings.Dasl
                         {
                             Global.log.Verbose("Empty or null xmlString. Setting failed");
                             error.LastErrorCode = 3;
-                            error.LastErrorMsg = error.GetLastErrorfMsg();
+                            error.LastErrorMsg = error.GetLastErrorMsg();
                         }
                     }
                 }
                 catch (COMException e)
                 {
                     error.LastErrorCode = e.HResult;
-                    error.LastErrorMsg = error.GetLastErrorfMsg();
+                    error.LastErrorMsg = error.GetLastErrorMsg();
                     Global.log.Error("COMException occurred: Error Code: {0}, Message: {1}", e.HResult.ToString("X"), e.Message);
                 }
                 catch (SEHException e)
                 {
                     error.LastErrorCode = e.HResult;
-                    error.LastErrorMsg = error.GetLastErrorfMsg();
+                    error.LastErrorMsg = error.GetLastErrorMsg();
                     Global.log.Error("SEHException occurred: Error Code: {0}, Message: {1}", e.HResult.ToString("X"), e.Message);
                 }
                 catch (Exception e)
                 {
                     error.LastErrorCode = e.HResult;
-                    error.LastErrorMsg = error.GetLastErrorfMsg();
+                    error.LastErrorMsg = error.GetLastErrorMsg();
                     Global.log.Error("Exception occurred: Error Code: {0}, Message: {1}", e.HResult.ToString("X"), e.Message);
                 }
             }
@@ -357,7 +357,7 @@ namespace BiosSettings.Dasl
             catch (Exception e)
             {
                 error.LastErrorCode = e.HResult;
-                error.LastErrorMsg = error.GetLastErrorfMsg();
+                error.LastErrorMsg = error.GetLastErrorMsg();
                 Global.log.Error("Exception occurred: Error Code: {0}, Message: {1}", e.HResult.ToString("X"), e.Message);
             }
             Global.log.TraceOut("Error code = {0}", error.LastErrorCode.ToString("X"));
@@ -376,7 +376,7 @@ namespace BiosSettings.Dasl
             catch (Exception e)
             {
                 error.LastErrorCode = e.HResult;
-                error.LastErrorMsg = error.GetLastErrorfMsg();
+                error.LastErrorMsg = error.GetLastErrorMsg();
                 Global.log.Error("Exception occurred: Error Code: {0}, Message: {1}", e.HResult.ToString("X"), e.Message);
             }
             Global.log.TraceOut("Error code = {0}", error.LastErrorCode.ToString("X"));
@@ -471,26 +471,26 @@ namespace BiosSettings.Dasl
                         {
                             Global.log.Verbose("xmlString is null or empty.");
                             error.LastErrorCode = 3;
-                            error.LastErrorMsg = error.GetLastErrorfMsg();
+                            error.LastErrorMsg = error.GetLastErrorMsg();
                         }
                     }
                 }
                 catch (COMException e)
                 {
                     error.LastErrorCode = e.HResult;
-                    error.LastErrorMsg = error.GetLastErrorfMsg();
+                    error.LastErrorMsg = error.GetLastErrorMsg();
                     Global.log.Error("COMException occurred: Error Code: {0}, Message: {1}", e.HResult.ToString("X"), e.Message);
                 }
                 catch (SEHException e)
                 {
                     error.LastErrorCode = e.HResult;
-                    error.LastErrorMsg = error.GetLastErrorfMsg();
+                    error.LastErrorMsg = error.GetLastErrorMsg();
                     Global.log.Error("SEHException occurred: Error Code: {0}, Message: {1}", e.HResult.ToString("X"), e.Message);
                 }
                 catch (Exception e)
                 {
                     error.LastErrorCode = e.HResult;
-                    error.LastErrorMsg = error.GetLastErrorfMsg();
+                    error.LastErrorMsg = error.GetLastErrorMsg();
                     Global.log.Error("Exception occurred: Error Code: {0}, Message: {1}", e.HResult.ToString("X"), e.Message);
                 }
             }
@@ -498,7 +498,7 @@ namespace BiosSettings.Dasl
             {
                 Global.log.Verbose("Password string is null");
                 error.LastErrorCode = 4;
-                error.LastErrorMsg = error.GetLastErrorfMsg();
+                error.LastErrorMsg = error.GetLastErrorMsg();
             }
 
             // On success the candidate replaces m_password, so later writes use it; a zero-length
@@ -579,7 +579,7 @@ namespace BiosSettings.Dasl
                 catch (Exception E)
                 {
                     error.LastErrorCode = E.HResult;
-                    error.LastErrorMsg = error.GetLastErrorfMsg();
+                    error.LastErrorMsg = error.GetLastErrorMsg();
                     retCode = E.HResult;
                     Global.log.Error("Exception during get XPath expression: " + E.Message);
                 }
@@ -652,7 +652,7 @@ namespace BiosSettings.Dasl
             catch (Exception E)
             {
                 error.LastErrorCode = E.HResult;
-                error.LastErrorMsg = error.GetLastErrorfMsg();
+                error.LastErrorMsg = error.GetLastErrorMsg();
                 Global.log.Error("Exception during get XPath expression: " + E.Message);
             }
             Global.log.TraceOut("return value = " + retValue);

@@ -17,7 +17,7 @@ namespace BiosSettings.Dasl
         /// Returns the message for LastErrorCode: 0 success, 1 command not supported, 6 invalid
         /// setup password, any other code a failed operation.
         /// </summary>
-        public string GetLastErrorfMsg()
+        public string GetLastErrorMsg()
         {
             switch (LastErrorCode)
             {
