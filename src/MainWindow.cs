@@ -126,31 +126,31 @@ namespace BiosSettings
             for (int a = 0; a < BIOSList.Count; a++)
             {
                 BIOSStr = BIOSList[a];
-                if (string.Compare(BIOSStr, "OS Boot Manager", true) == 0)
+                if (string.Compare(BIOSStr, AllBiosSettingsData.BootOrder_OSBootManagerStr, true) == 0)
                 {
                     displayStr = BiosSettings.Resources.Resource.BootOrder_OSBootManager;
                 }
-                else if (string.Compare(BIOSStr, "USB Hard Drive", true) == 0)
+                else if (string.Compare(BIOSStr, AllBiosSettingsData.BootOrder_USBHardDriveStr, true) == 0)
                 {
                     displayStr = BiosSettings.Resources.Resource.BootOrder_USBHardDrive;
                 }
-                else if (string.Compare(BIOSStr, "USB ODD", true) == 0)
+                else if (string.Compare(BIOSStr, AllBiosSettingsData.BootOrder_USBODDStr, true) == 0)
                 {
                     displayStr = BiosSettings.Resources.Resource.BootOrder_USBODD;
                 }
-                else if (string.Compare(BIOSStr, "Ethernet IPV4", true) == 0)
+                else if (string.Compare(BIOSStr, AllBiosSettingsData.BootOrder_NBEthernetIPV4Str, true) == 0)
                 {
                     displayStr = BiosSettings.Resources.Resource.BootOrder_NBEthernetIPV4;
                 }
-                else if (string.Compare(BIOSStr, "Ethernet IPV6", true) == 0)
+                else if (string.Compare(BIOSStr, AllBiosSettingsData.BootOrder_NBEthernetIPV6Str, true) == 0)
                 {
                     displayStr = BiosSettings.Resources.Resource.BootOrder_NBEthernetIPV6;
                 }
-                else if (string.Compare(BIOSStr, "Micro SD Card", true) == 0)
+                else if (string.Compare(BIOSStr, AllBiosSettingsData.BootOrder_SDCardStr, true) == 0)
                 {
                     displayStr = BiosSettings.Resources.Resource.BootOrder_SDCard;
                 }
-                else if (string.Compare(BIOSStr, "HP System Diagnostics", true) == 0)
+                else if (string.Compare(BIOSStr, AllBiosSettingsData.BootOrder_HPSystemDiagnosticsStr, true) == 0)
                 {
                     displayStr = BiosSettings.Resources.Resource.BootOrder_HPSystemDiagnostics;
                 }

@@ -180,7 +180,7 @@ namespace BiosSettings.Data
                 if (doc != null)
                 {
                     MinimumLengthVisible = System.Windows.Visibility.Visible;
-                    strValue = _dasl.GetStringValueFromXMLFile("Password Minimum Length", doc);
+                    strValue = _dasl.GetStringValueFromXMLFile(AllBiosSettingsData.MinimumLengthStr, doc);
                     if (strValue == string.Empty || strValue == "0")
                     {
                         strValue = "0";
@@ -192,10 +192,10 @@ namespace BiosSettings.Data
                     }
                     MinimumLength = Convert.ToInt32(strValue);
 
-                    strValue = _dasl.GetStringValueFromXMLFile("At least one symbol required", doc);
+                    strValue = _dasl.GetStringValueFromXMLFile(AllBiosSettingsData.AtLeastOneSymbolStr, doc);
                     AtLeastOneSymbol = _dasl.ConvertYesNoToVisibility(strValue);
 
-                    strValue = _dasl.GetStringValueFromXMLFile("At least one number required", doc);
+                    strValue = _dasl.GetStringValueFromXMLFile(AllBiosSettingsData.AtLeastOneNumberStr, doc);
                     AtLeastOneNumber = _dasl.ConvertYesNoToVisibility(strValue);
 
                     if (AtLeastOneNumber == Visibility.Visible && AtLeastOneSymbol == Visibility.Visible)
@@ -206,10 +206,10 @@ namespace BiosSettings.Data
                         PolicyTitleVisible = System.Windows.Visibility.Visible;
                     }
 
-                    strValue = _dasl.GetStringValueFromXMLFile("At least one upper case character required", doc);
+                    strValue = _dasl.GetStringValueFromXMLFile(AllBiosSettingsData.AtLeastOneUpperCaseStr, doc);
                     AtLeastOneUpperCase = _dasl.ConvertYesNoToVisibility(strValue);
 
-                    strValue = _dasl.GetStringValueFromXMLFile("At least one lower case character required", doc);
+                    strValue = _dasl.GetStringValueFromXMLFile(AllBiosSettingsData.AtLeastOneLowerCaseStr, doc);
                     AtLeastOneLowerCase = _dasl.ConvertYesNoToVisibility(strValue);
 
                     if (AtLeastOneLowerCase == Visibility.Visible && AtLeastOneUpperCase == Visibility.Visible)
@@ -220,14 +220,14 @@ namespace BiosSettings.Data
                         PolicyTitleVisible = System.Windows.Visibility.Visible;
                     }
 
-                    strValue = _dasl.GetStringValueFromXMLFile("Are spaces allowed in password", doc);
+                    strValue = _dasl.GetStringValueFromXMLFile(AllBiosSettingsData.AreSpacesAllowedStr, doc);
                     SpacesAllowed = _dasl.ConvertYesNoToVisibility(strValue);
                     if (SpacesAllowed == Visibility.Visible)
                     {
                         PolicyTitleVisible = System.Windows.Visibility.Visible;
                     }
 
-                    strValue = _dasl.GetIsSetValueFromXMLFile("Setup Password", doc);
+                    strValue = _dasl.GetIsSetValueFromXMLFile(AllBiosSettingsData.SetupPasswordStr, doc);
                     if (strValue != null)
                     {
                         IsAdminPasswordSet = _dasl.ConvertTrueFalseToBool(strValue);
@@ -278,7 +278,7 @@ namespace BiosSettings.Data
 
         public bool ValidateNewPasswords(SecureString newPassword, SecureString confirmPassword)
         {
-            bool fRet = SecurityUtils.AreSecureStringsEqual((SecureString)newPassword, (SecureString)confirmPassword);
+            bool fRet = SecurityUtils.AreSecureStringsEqual(newPassword, confirmPassword);
 
             if (!fRet)
             {
