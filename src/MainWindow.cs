@@ -572,17 +572,17 @@ namespace BiosSettings
             }
 
             // Check if the Boot order was changed in the UI, so the BIOS data should be updated to reflect the new order
-            bool BootOrderChanged = true;
+            bool BootOrderUnchanged = true;
             for (int a = 0; a < this.listboxBootDevices.Items.Count; a++)
             {
                 if (localizedBootDevicesList[a] != this.sysConfig.BootDevicesList[a])
                 {
-                    BootOrderChanged = false;
+                    BootOrderUnchanged = false;
                     break;
                 }
             }
             
-            if (BootOrderChanged == false)
+            if (BootOrderUnchanged == false)
             { 
                 List<string> BIOSBootDevicesList = MapBootOrderFromLocalizedToBIOS(localizedBootDevicesList);
 
