@@ -8,7 +8,7 @@ using Xunit;
 
 namespace BiosSettings.Tests
 {
-    public class JobTests : FirmwareTest
+    public class WorkflowTests : FirmwareTest
     {
         [Fact]
         public void StartReadsTheInformationPanel()
